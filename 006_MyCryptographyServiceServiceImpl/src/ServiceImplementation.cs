@@ -17,7 +17,7 @@ namespace MyCryptographyService.ServiceImplementation
             MyCryptographyService.DataContracts.EncryptionObject to = new MyCryptographyService.DataContracts.EncryptionObject();
 
             to.Text = from.Text;
-            to.EncryptionAlgorithm = from.EncryptionAlgorithm;
+            to.EncryptionAlgorithm = (MyCryptographyService.DataContracts.EncryptionAlgorithm)from.EncryptionAlgorithm;
 
             return to;
         }
@@ -32,7 +32,7 @@ namespace MyCryptographyService.ServiceImplementation
             MyCryptographyService.BusinessEntities.EncryptionObject to = new MyCryptographyService.BusinessEntities.EncryptionObject();
 
             to.Text = from.Text;
-            to.EncryptionAlgorithm = from.EncryptionAlgorithm;
+            to.EncryptionAlgorithm = (MyCryptographyService.BusinessEntities.EncryptionAlgorithm)from.EncryptionAlgorithm;
 
             return to;
         }
@@ -45,7 +45,7 @@ namespace MyCryptographyService.ServiceImplementation
             MyCryptographyService.DataContracts.HashObject to = new MyCryptographyService.DataContracts.HashObject();
 
             to.StringToHash = from.StringToHash;
-            to.HashType = from.HashType;
+            to.HashType = (MyCryptographyService.DataContracts.HashType)from.HashType;
 
             return to;
         }
@@ -59,7 +59,7 @@ namespace MyCryptographyService.ServiceImplementation
             MyCryptographyService.BusinessEntities.HashObject to = new MyCryptographyService.BusinessEntities.HashObject();
 
             to.StringToHash = from.StringToHash;
-            to.HashType = from.HashType;
+            to.HashType = (MyCryptographyService.BusinessEntities.HashType)from.HashType;
 
             return to;
         }
