@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
@@ -71,7 +72,7 @@ namespace MyCryptographyService.Tests
         [InlineData(EncryptionAlgorithm.Rijndael)]
         public void EncryptThenDecryptGivesBackTheText(EncryptionAlgorithm algorithm)
         {
-            string text = string.Concat(System.Linq.Enumerable.Repeat("Grüße, мир, 日本語 ", 200));
+            string text = string.Concat(Enumerable.Repeat("Grüße, мир, 日本語 ", 200));
             string cipherText = Encrypt(text, algorithm);
             Assert.NotEqual(text, cipherText);
             Assert.Equal(text, Decrypt(cipherText, algorithm));
