@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
 
+using MyCryptographyService.DataAccess;
 using MyCryptographyService.DataContracts;
 using MyCryptographyService.Host;
 using MyCryptographyService.MessageContracts;
@@ -83,6 +84,22 @@ namespace MyCryptographyService.Tests
         {
             Assert.Equal("gy+LRNySWV92toFTfdXaug==", Encrypt("hello world", EncryptionAlgorithm.DES));
             Assert.NotEqual("gy+LRNySWV92toFTfdXaug==", Encrypt("hello world", EncryptionAlgorithm.Rijndael));
+
+            Environment.SetEnvironmentVariable("CRYPT_KEY", "OtherKey");
+            Environment.SetEnvironmentVariable("CRYPT_IV", "Other_IV");
+            try
+            {
+                CryptManager manager = new CryptManager();
+                BusinessEntities.EncryptionObject hello = new BusinessEntities.EncryptionObject { Text = "hello world" };
+                hello.Text = manager.EncryptString(hello);
+                Assert.NotEqual("gy+LRNySWV92toFTfdXaug==", hello.Text);
+                Assert.Equal("hello world", manager.DecryptString(hello));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("CRYPT_KEY", null);
+                Environment.SetEnvironmentVariable("CRYPT_IV", null);
+            }
         }
 
         [Fact]

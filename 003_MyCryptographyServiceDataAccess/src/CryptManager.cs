@@ -9,8 +9,9 @@ namespace MyCryptographyService.DataAccess
 {
 	public class CryptManager
 	{
-		private const string KEY = "KEY_HERE";
-		private const string IV = "IV__HERE";
+		// CRYPT_KEY and CRYPT_IV (8 characters each, DES's sizes) replace these defaults
+		private readonly string KEY = Environment.GetEnvironmentVariable("CRYPT_KEY") ?? "KEY_HERE";
+		private readonly string IV = Environment.GetEnvironmentVariable("CRYPT_IV") ?? "IV__HERE";
 		DESCryptoServiceProvider des = new DESCryptoServiceProvider();
 
 		public CryptManager()
