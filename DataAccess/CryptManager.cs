@@ -172,30 +172,30 @@ namespace MyCryptographyService.DataAccess
 			// the algorithm requires two sets of bytes to work on
 			// the "unencrypted" byte array
 			byte[] plainTextBytes = System.Text.Encoding.UTF8.GetBytes(plainText);
-			byte[] saltedPlainTextBytes = System.Text.Encoding.UTF8.GetBytes(IV);
+			byte[] saltBytes = System.Text.Encoding.UTF8.GetBytes(IV);
 			// allocate additional space for salt
 			byte[] plainTextWithSaltBytes =
-			  new byte[plainTextBytes.Length + saltedPlainTextBytes.Length];
+			  new byte[plainTextBytes.Length + saltBytes.Length];
 			// copy plain text bytes into resulting array
 			for (int i = 0; i < plainTextBytes.Length; i++)
 				plainTextWithSaltBytes[i] = plainTextBytes[i];
 			// append salt bytes to the end of the byte array
-			for (int i = 0; i < saltedPlainTextBytes.Length; i++)
+			for (int i = 0; i < saltBytes.Length; i++)
 				plainTextWithSaltBytes[plainTextBytes.Length + i] =
-				  saltedPlainTextBytes[i];
+				  saltBytes[i];
 			System.Security.Cryptography.HashAlgorithm hash;
 			hash = new System.Security.Cryptography.SHA256Managed();
 			// Compute hash value of our plain text with appended salt.
 			byte[] hashBytes = hash.ComputeHash(plainTextWithSaltBytes);
 			// Create array which will hold hash and original salt bytes.
 			byte[] hashWithSaltBytes = new byte[hashBytes.Length +
-											  saltedPlainTextBytes.Length];
+											  saltBytes.Length];
 			// Copy hash bytes into resulting array.
 			for (int i = 0; i < hashBytes.Length; i++)
 				hashWithSaltBytes[i] = hashBytes[i];
 			// Append salt bytes to the result.
-			for (int i = 0; i < saltedPlainTextBytes.Length; i++)
-				hashWithSaltBytes[hashBytes.Length + i] = saltedPlainTextBytes[i];
+			for (int i = 0; i < saltBytes.Length; i++)
+				hashWithSaltBytes[hashBytes.Length + i] = saltBytes[i];
 			// Convert result into a base64-encoded string.
 			string hashValue = Convert.ToBase64String(hashWithSaltBytes);
 
