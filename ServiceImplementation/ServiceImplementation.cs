@@ -75,27 +75,21 @@ namespace MyCryptographyService.ServiceImplementation
     {
         public virtual EncryptStringResponse EncryptString(EncryptStringRequest request)
         {
-            EncryptStringResponse response = null;
-
-            return response;
+            return null;
         }
 
 
 
         public virtual DecryptStringResponse DecryptString(DecryptStringRequest request)
         {
-            DecryptStringResponse response = null;
-
-            return response;
+            return null;
         }
 
 
 
         public virtual HashStringResponse HashString(HashStringRequest request)
         {
-            HashStringResponse response = null;
-
-            return response;
+            return null;
         }
     }
 
